@@ -35,7 +35,7 @@ namespace commandPractice1
             // mission.txt is read from the ini folder beside the program.
             System.Reflection.Assembly myAssembly = System.Reflection.Assembly.GetEntryAssembly();
             string modulePath = myAssembly.Location;
-            modulePath = modulePath.Substring(0, modulePath.LastIndexOf("\\"));
+            modulePath = modulePath.Substring(0, modulePath.LastIndexOf(Path.DirectorySeparatorChar));
             modulePath += "\\ini\\mission.txt";
             return modulePath;
         }
