@@ -31,12 +31,17 @@ namespace commandPractice1
                 {
                     // Inside a "config-" prompt, "end" drops two saved prompts and restores the
                     // one two levels up. This needs at least two entries on the stack. The prefix
-                    // stack is left as it is here.
+                    // goes back two levels too, if two are saved.
                     if (cmd.IndexOf("end") == 0 && settings.prompt.IndexOf("config-") != -1)
                     {
                         settings.prompt = (string)promptStack[promptStack.Count - 2];
                         promptStack.RemoveAt(promptStack.Count - 1);
                         promptStack.RemoveAt(promptStack.Count - 1);
+                        if (prefixStack.Count > 1)
+                        {
+                            settings.prefix = (string)prefixStack[prefixStack.Count - 2];
+                            prefixStack.RemoveRange(prefixStack.Count - 2, 2);
+                        }
                     }
                     else
                     {
