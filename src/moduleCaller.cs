@@ -10,7 +10,7 @@ namespace commandPractice1
         {
             // The path is relative to the working directory. The process is started without
             // waiting for it.
-            String path = "modules\\" + specialCharReplacer.replaceSpecialChar(command) + ".exe";
+            String path = Path.Combine("modules", specialCharReplacer.replaceSpecialChar(command) + ".exe");
 
             if (File.Exists(path))
             {
