@@ -139,6 +139,10 @@ namespace commandPractice1
                     printer.print(tabbedCom.tabbedCommand(cmdBuf) + settings.cursor);
                     cmdBuf += tabbedCom.tabbedCommand(cmdBuf);
                 }
+                else
+                {
+                    printer.print(settings.cursor);
+                }
 
                 tabbed = false;
             }

@@ -17,7 +17,7 @@ namespace commandPractice1
         {
             //パラメーターとして受け取ったコマンド文字列の最後にスペースがあれば、
             //それを除く。空白文字以外の文字列が来た場合はそのまま。
-            if (cmd.LastIndexOf(" ") == cmd.Length - 1)
+            if (cmd.EndsWith(" "))
             {
                 // Only one trailing space is removed.
                 cmd = cmd.Substring(0, cmd.Length - 1);

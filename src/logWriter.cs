@@ -19,9 +19,7 @@ namespace commandPractice1
             string logPath = System.IO.Path.GetDirectoryName(
                System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\";
             DateTime dt = DateTime.Now;
-            // "hh" is the 12-hour clock, so 09:00 and 21:00 on the same day give the same name,
-            // and the later file overwrites the earlier one.
-            string dtString = dt.ToString("yyyyMMddhhmmss");
+            string dtString = dt.ToString("yyyyMMddHHmmss");
 
             settings.writer = new StreamWriter(logPath + "log_" + dtString + ".txt");
         }

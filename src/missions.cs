@@ -91,7 +91,7 @@ namespace commandPractice1
                 aMission am = (aMission)missionlist[i];
 
                 //cmd（受け取ったコマンド文字列）のIndexOf(「mission.txtのi行目」) == 0 でエントリ判定する
-                if (cmd.IndexOf(am.command) == 0)
+                if (!am.entered && cmd.IndexOf(am.command) == 0)
                 {
                     am.entered = true;
                     break;

@@ -71,9 +71,9 @@ namespace commandPractice1
                         //補完コマンドファイルの特殊文字
                         sp = strFileName.IndexOf("_", comm.Length);
                         //拡張子の位置
-                        sp2 = strFileName.IndexOf(".");
+                        sp2 = strFileName.LastIndexOf(".");
 
-                        // With no underscore after the match, the rest of the name up to the first
+                        // With no underscore after the match, the rest of the name up to the last
                         // dot is returned. For input "sh" and file "show.txt" the result is "ow".
                         if (sp == -1)
                         {

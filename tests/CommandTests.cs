@@ -18,6 +18,8 @@ namespace commandPractice1.Tests
 
             Assert.Contains(Version, form.Run("sh ver"));
             Assert.Contains(Version, form.Run("do show version"));
+            // An empty line completes to the first file's word instead of throwing.
+            Assert.Equal("show", completer.complete(""));
         }
 
         [Fact]
