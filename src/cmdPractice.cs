@@ -131,13 +131,13 @@ namespace commandPractice1
                 printer.print("\r\n" + settings.hostName + settings.prompt + cmdBuf);
 
                 // The result is appended to the buffer as it is, so it is the missing tail, not
-                // the whole command. Later calls use the same unchanged buffer.
+                // the whole command.
                 string cpl = tabbedCom.tabbedCommand(cmdBuf);
 
                 if (cpl.Length > 0)
                 {
-                    printer.print(tabbedCom.tabbedCommand(cmdBuf) + settings.cursor);
-                    cmdBuf += tabbedCom.tabbedCommand(cmdBuf);
+                    printer.print(cpl + settings.cursor);
+                    cmdBuf += cpl;
                 }
                 else
                 {
