@@ -39,7 +39,7 @@ namespace commandPractice1
                 name = Path.GetFileName(fileNames[i]);
 
                 // This matches anywhere in the file name, not only at its start.
-                if (Path.GetFileName(fileNames[i]).IndexOf(fileNamePart) != -1)
+                if (name.IndexOf(fileNamePart) != -1)
                 //指定したファイルが存在するなら
                 {
                     return true;

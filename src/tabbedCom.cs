@@ -66,7 +66,7 @@ namespace commandPractice1
                     strFileName = Path.GetFileName(files[index]);
                     // The input is matched against file names written in replaced form, for
                     // example "show ip" becomes "show_ip".
-                    if (Path.GetFileName(files[index]).IndexOf(comm) == 0)
+                    if (strFileName.IndexOf(comm) == 0)
                     {
                         //補完コマンドファイルの特殊文字
                         sp = strFileName.IndexOf("_", comm.Length);
